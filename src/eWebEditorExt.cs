@@ -243,8 +243,8 @@ namespace eWebEditorExt.UI
 				arrStyles.Add("coolblue");
 				arrStyles.Add("light");
 				arrStyles.Add("popup");
-				arrStyles.Add("gray");
 				arrStyles.Add("mini");
+				arrStyles.Add("gray");
 				arrStyles.Add("3d");
 				arrStyles.Add("red");
 				arrStyles.Add("yellow");
