@@ -173,12 +173,11 @@ namespace eWebEditorExt.UI
 			// Text is replaced only when the posted value differs. If the field is absent, the
 			// posted value is null, which differs from Text, so null is stored and the getter then
 			// returns "".
-			string m_text = Text;
-			string m_text1 = postCollection[postDataKey];
+			string postedText = postCollection[postDataKey];
 
-			if (m_text1 != m_text)
+			if (postedText != Text)
 			{
-				Text = m_text1;
+				Text = postedText;
 				return true;
 			}
 
